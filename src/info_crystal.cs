@@ -1,0 +1,25 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class info_crystal : MonoBehaviour
+{
+	public OTTextSprite textsprite;
+
+	public virtual void Start()
+	{
+		textsprite = ((OTTextSprite)GetComponent(typeof(OTTextSprite)));
+	}
+
+	public virtual void Update()
+	{
+		if (textsprite != null)
+		{
+			textsprite.text = _game_variablesB.crystals + string.Empty;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class info_level : MonoBehaviour
+{
+	public string inv_name;
+
+	public GameObject[] stars;
+
+	public int visible;
+
+	public virtual void Update()
+	{
+		int num = int.Parse(_game_variablesB.inventory_level[inv_name]+string.Empty);
+		if (num > visible)
+		{
+			// stars must hold at least as many entries as the level.
+			for (int i = 0; i < num; i++)
+			{
+				stars[i].SetActive(true);
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
