@@ -27,9 +27,8 @@ public class LevelGenerator : MonoBehaviour {
 	
 	void Start () {
 		map_point_controler mapp = (map_point_controler)_game_variablesB.attackPoint.GetComponent("map_point_controler");
-		// Difficulty grows quadratically. Difficulty 4 gives 1 + ceil(16/2), which is 9, assuming
-		// difficultyLevel is a float.
-		level =  (int)( 1 + Mathf.Ceil(mapp.difficultyLevel*mapp.difficultyLevel  / 2 ));
+		// Difficulty grows quadratically. Difficulty 3 gives 1 + ceil(9/2), which is 6.
+		level =  (int)( 1 + Mathf.Ceil(mapp.difficultyLevel*mapp.difficultyLevel  / 2f ));
 		enemyTroops = new int[ enemyTroopsPrefabs.Length];
 		
 		Instantiate(blanks[Random.Range(0,blanks.Length)], transform.position, Quaternion.Euler(0,Random.Range(0.0F,360.0F),0));

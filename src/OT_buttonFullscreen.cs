@@ -15,5 +15,9 @@ public class OT_buttonFullscreen : MonoBehaviour {
 	}
 	
 	public void Update(){
+		// A click toggles full screen at the size recorded in Start.
+		if(button.clicked){
+			Screen.SetResolution(width, height, !Screen.fullScreen);
+		}
 	}
 }

@@ -16,15 +16,14 @@ public class PostEmailToURL : MonoBehaviour {
     GUI.Label (new Rect (Screen.width/2-30, 300, Screen.width-Screen.width/2, Screen.height-Screen.height/2), "Enter Email:");
     textFieldString = GUI.TextField (new Rect ((Screen.width/2)-250, 400, 300, 50), textFieldString);
     if(GUI.Button(new Rect ((Screen.width/2)-50, 550, 100, 30), "SAVE GAME"))
-    	SubmitEmail("");
+    	SubmitEmail(textFieldString);
 
 }
 
 
 public void SubmitEmail (string emai){
 
-	// The URL is fixed, so the typed email and the parameter are never sent.
-	string url = "http://games.example/DarkRage/submit_email.php?email=player@mail.example";
+	string url = "http://games.example/DarkRage/submit_email.php?email=" + emai;
 	
      	Application.OpenURL(url);
   }

@@ -16,6 +16,7 @@ public Vector3 orignalposition;
     }
     
 	public virtual void Start () {
+		orignalposition = transform.position;
 	}
 	
 
@@ -29,7 +30,7 @@ public Vector3 orignalposition;
      public virtual void Update () {
         // The tween runs only when the counter is exactly 1; later frames only count up.
         if (delaystart == 1) {
-            // The offset is applied along z, using orignalposition, which is never set here.
+            // The offset is applied along z, from the position recorded in Start.
             iTween.MoveFrom(gameObject, iTween.Hash("position", new Vector3(orignalposition.x, orignalposition.y, (orignalposition.z - from)), "time", speed, "delay", delay, "easetype", "easeOutElastic", "islocal", true));
         }
         

@@ -46,9 +46,7 @@ public float limitMin;
             if (Input.GetTouch(0).phase == TouchPhase.Ended) {
             }
             
-            // startV3.y is added a second time here, so the final height is twice startV3.y plus
-            // touch_y.
-            transform.position = new Vector3(startV3.x, (startV3.y + pos_y), startV3.z);
+            transform.position = new Vector3(startV3.x, pos_y, startV3.z);
             // The accumulated drag resets only after the position is applied, so the last frame
             // still moves the page.
             if (Input.GetTouch(0).phase == TouchPhase.Ended) {

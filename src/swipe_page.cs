@@ -71,8 +71,7 @@ public float touch_x;
      public virtual void fliptopage ( int p ) {
         page = p;
         pos_x = startV3.x - (p * page_size);
-        // pos_x already contains startV3.x, so the target x adds startV3.x twice.
-        iTween.MoveTo(gameObject, new Vector3(startV3.x + pos_x, startV3.y, startV3.z), 0.8f);
+        iTween.MoveTo(gameObject, new Vector3(pos_x, startV3.y, startV3.z), 0.8f);
     }
     
      public virtual void OnGUI () {
