@@ -67,10 +67,8 @@ public static class Program
 			Console.WriteLine("  text " + text.name + ": " + text.text);
 		foreach (GuiItem item in Player.Gui)
 			Console.WriteLine("  gui " + item);
-		Console.WriteLine("  clickable: " + string.Join(", ", Clickable().Select(go =>
-		{
-			Vector2 p = Player.ScreenOf(go, CameraOf(go));
-			return go.name + " @" + Mathf.Floor(p.x) + "," + Mathf.Floor(p.y);
-		})));
+		Console.WriteLine("  clickable: " + string.Join(", ", Clickable().Select(go => new { go.name, at = Player.ScreenOf(go, CameraOf(go)) })
+			.Where(c => c.at.x >= 0 && c.at.x < Screen.width && c.at.y >= 0 && c.at.y < Screen.height)
+			.Select(c => c.name + " @" + Mathf.Floor(c.at.x) + "," + Mathf.Floor(c.at.y))));
 	}
 }

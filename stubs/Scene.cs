@@ -152,7 +152,6 @@ namespace UnityEngine
 				Application.levelToLoad = null;
 				Load(level);
 			}
-			DestroyQueued();
 		}
 
 		static bool Step(MonoBehaviour m, IEnumerator routine)
@@ -193,6 +192,7 @@ namespace UnityEngine
 			Application.loadedLevel = index;
 			Application.loadedLevelName = level;
 			Batch(Player.scenes[index].Value);
+			DestroyQueued();
 		}
 
 		// A copy of the whole hierarchy: components copied field by field, references into the copied
