@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine's object model (Object, GameObject, Component, Behaviour, MonoBehaviour,
 // Transform): a plain engine without rendering. Scene bookkeeping and the lifecycle live in Scene.cs.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -56,7 +55,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		readonly Transform ownTransform;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -177,7 +175,7 @@ namespace UnityEngine
 		public static void print(object message) { Debug.Log(message); }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Vector3 localPos, localScl = Vector3.one;
 		Quaternion localRot = Quaternion.identity;
@@ -208,9 +206,7 @@ namespace UnityEngine
 		internal void Attach(Transform p) { parentField = p; p.children.Add(this); }
 
 		public Transform root { get { return parentField == null ? this : parentField.root; } }
-		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int i) { return children[i]; }
-		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 
 		public Vector3 position
 		{

@@ -112,6 +112,9 @@ public class BattleTests : GameTest
 		Assert.Equal(2, Count("enemy warrior(Clone)"));
 		Assert.Equal("defender", Find("enemy warrior body").tag);
 		Assert.Equal(0, generator.enemyTroops[0]);
+		health warrior = Get<health>("warrior body");
+		Player.Run(5);
+		Assert.True(warrior.hitpoints < warrior.hitpoints_cap);
 	}
 
 	[Fact]
