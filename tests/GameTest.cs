@@ -38,6 +38,7 @@ public abstract class GameTest : IDisposable
 		_game_variablesB.battlerunning = _game_variablesB.battlelevel = false;
 		_game_variablesB.tutorialstep = 0;
 		_game_variablesB.crystals = 100;
+		PlayerPrefs.DeleteAll();
 		_game_variablesB.newGame();
 		GameObject map = GameObject.FindGameObjectWithTag("campaignMap");
 		if (map) UnityEngine.Object.Destroy(map);

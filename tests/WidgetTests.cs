@@ -165,7 +165,7 @@ public class WidgetTests : GameTest
 			using (TcpClient client = server.AcceptTcpClient())
 			using (NetworkStream stream = client.GetStream())
 			{
-				stream.Read(new byte[4096], 0, 4096);
+				stream.ReadAtLeast(new byte[4096], 1, false);
 				stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 24\r\nConnection: close\r\n\r\n"));
 				stream.Write(png);
 			}
