@@ -62,13 +62,17 @@ public static class Program
 
 	static void Look()
 	{
-		Console.WriteLine("scene " + Application.loadedLevelName + ", time " + Time.time.ToString("0.0") + " s, defenders " + GameObject.FindGameObjectsWithTag("defender").Length + ", hostiles " + GameObject.FindGameObjectsWithTag("hostile").Length);
+		Console.WriteLine("scene " + Application.loadedLevelName + ", time " + Time.time.ToString("0.0") + " s");
+		foreach (string side in new[] { "defender", "hostile" })
+			Console.WriteLine("  " + side + "s: " + string.Join(", ", GameObject.FindGameObjectsWithTag(side).Select(go => go.name + " " + At(Player.ScreenOf(go)))));
 		foreach (OTTextSprite text in UnityEngine.Object.FindObjectsOfType(typeof(OTTextSprite)))
 			Console.WriteLine("  text " + text.name + ": " + text.text);
 		foreach (GuiItem item in Player.Gui)
 			Console.WriteLine("  gui " + item);
 		Console.WriteLine("  clickable: " + string.Join(", ", Clickable().Select(go => new { go.name, at = Player.ScreenOf(go, CameraOf(go)) })
 			.Where(c => c.at.x >= 0 && c.at.x < Screen.width && c.at.y >= 0 && c.at.y < Screen.height)
-			.Select(c => c.name + " @" + Mathf.Floor(c.at.x) + "," + Mathf.Floor(c.at.y))));
+			.Select(c => c.name + " " + At(c.at))));
 	}
+
+	static string At(Vector2 screen) { return "@" + Mathf.Floor(screen.x) + "," + Mathf.Floor(screen.y); }
 }

@@ -315,8 +315,6 @@ public static class Scenes
 		GameObject strike = Off(Obj(name + " strike", body));
 		strike.AddComponent<spinScaleDeactivate>();
 		soldier.attackEffect = strike;
-		body.AddComponent<OTSprite>();
-		body.AddComponent<movetowardstarget>().target = soldier.movetarget;
 		soldier_lvl levels = body.AddComponent<soldier_lvl>();
 		levels.hitpoints = Enumerable.Range(0, 5).Select(l => hitpoints + l * hitpoints / 5).ToArray();
 		levels.damage = Enumerable.Range(0, 5).Select(l => damage + l * damage / 4).ToArray();

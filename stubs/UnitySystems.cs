@@ -266,7 +266,7 @@ namespace UnityEngine
 						if (Math.Min(t1, t2) > enter) { enter = Math.Min(t1, t2); normal = Vector3.zero; normal[a] = -Math.Sign(d); }
 						exit = Math.Min(exit, Math.Max(t1, t2));
 					}
-					if (missed || inside || enter > exit || enter < 0 || enter > best) continue;
+					if (missed || inside || enter > exit || enter < 0 || enter >= best) continue;
 					best = enter;
 					hit.point = ray.GetPoint(enter);
 					hit.normal = normal;

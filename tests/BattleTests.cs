@@ -106,15 +106,18 @@ public class BattleTests : GameTest
 		LevelGenerator generator = Get<LevelGenerator>("_LevelGenerator");
 		generator.enemyTroops[0] = 2;
 		Deploy(new Vector3(-35, 0, 25));
+		Player.Run(1);
 		Assert.Equal(0, detected_enemies.d);
+		Assert.Equal(0, Count("enemy warrior(Clone)"));
+		Deploy(new Vector3(20, 0, -10));
 		Player.Run(3);
 		Assert.Equal(1, detected_enemies.d);
 		Assert.Equal(2, Count("enemy warrior(Clone)"));
 		Assert.Equal("defender", Find("enemy warrior body").tag);
 		Assert.Equal(0, generator.enemyTroops[0]);
-		health warrior = Get<health>("warrior body");
+		health near = GameObject.FindGameObjectsWithTag("hostile").Select(go => go.GetComponent<health>()).First(h => h.transform.position.z < 0);
 		Player.Run(5);
-		Assert.True(warrior.hitpoints < warrior.hitpoints_cap);
+		Assert.True(near.hitpoints < near.hitpoints_cap);
 	}
 
 	[Fact]
