@@ -54,7 +54,7 @@ namespace UnityEngine
 		internal static void Activated(GameObject go)
 		{
 			if (go.prefab) return;
-			if (batch > 0) { pending.Add(go); foreach (GameObject child in Tree(go)) pending.Add(child); return; }
+			if (batch > 0) { pending.AddRange(Tree(go)); return; }
 			foreach (GameObject child in Tree(go)) WakeObject(child);
 		}
 
@@ -197,7 +197,7 @@ namespace UnityEngine
 
 		// A copy of the whole hierarchy: components copied field by field, references into the copied
 		// hierarchy pointed at the copy; Awake runs once the copy is complete.
-		internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
+		internal static Object Clone(Object original, Vector3 position, Quaternion rotation)
 		{
 			if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
 			GameObject source = original as GameObject ?? ((Component)original).gameObject;
@@ -207,8 +207,8 @@ namespace UnityEngine
 			{
 				copy = CloneTree(source, null, map);
 				copy.name = source.name + "(Clone)";
-				copy.transform.position = position ?? source.transform.position;
-				copy.transform.rotation = rotation ?? source.transform.rotation;
+				copy.transform.position = position;
+				copy.transform.rotation = rotation;
 				foreach (KeyValuePair<Object, Object> pair in map)
 					if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
 			});

@@ -25,7 +25,6 @@ namespace UnityEngine
 		public override int GetHashCode() { return base.GetHashCode(); }
 		public override string ToString() { return name; }
 
-		public static Object Instantiate(Object original) { return Scene.Clone(original, null, null); }
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Scene.Clone(original, position, rotation); }
 		public static void Destroy(Object obj) { if (obj) Scene.destroyQueue.Add(obj); }
 		public static void DontDestroyOnLoad(Object obj)
