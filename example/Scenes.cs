@@ -81,8 +81,6 @@ public static class Scenes
 		OT_buttonContinueGame carryOn = resume.AddComponent<OT_buttonContinueGame>();
 		carryOn.turn_on = mapScreen;
 		carryOn.turn_off = mainMenu;
-		carryOn.gameGenPrefab = campaignMap;
-		carryOn.g_vars = vars.transform;
 		restart.AddComponent<OT_buttonRestartGame>().levelname = "menu";
 		Button("Sound", mainMenu, -20, -30).AddComponent<OT_buttonSoundToggle>().searchGO = "_GameVariables";
 		Button("Full Screen", mainMenu, 0, -30).AddComponent<OT_buttonFullscreen>();

@@ -50,7 +50,7 @@ public class OT_buttonNewGame : MonoBehaviour {
 			if(cm !=null )Destroy(cm);
 			
 			
-			// Same spot and parent as in the continue button.
+			// The campaign generator goes to a fixed spot and under g_vars.
 			Transform obj =  (Transform)Instantiate(gameGenPrefab,new Vector3(-4.103365f,1.165355f,500),Quaternion.identity);
 			obj.parent = g_vars;
 			

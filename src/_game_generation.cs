@@ -84,6 +84,7 @@ public partial class _game_generation : MonoBehaviour {
             // Untagging removes the chosen point from later searches; the mapPoints array must
             // hold at least n entries.
             newpoint.tag = "Untagged";
+            prevpos = newpoint.transform.position;
         }
 
         spawnPointsTemp = GameObject.FindGameObjectsWithTag("spawnPoint");

@@ -164,9 +164,8 @@ namespace UnityEngine
 		{
 			foreach (Object o in destroyQueue.ToArray())
 			{
-				Component c = o as Component;
-				if (c != null) { c.destroyed = true; c.gameObject.components.Remove(c); }
-				else DestroyNow((GameObject)o);
+				if (o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
+				else if (o != null) DestroyNow((GameObject)o);
 			}
 			destroyQueue.Clear();
 		}

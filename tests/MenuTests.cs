@@ -62,6 +62,16 @@ public class MenuTests : GameTest
 		Vector3 start = Find("StartPoint").transform.position;
 		map_point_controler[] points = Points().OrderBy(p => Vector3.Distance(start, p.transform.position)).ToArray();
 		Assert.Equal(Enumerable.Range(0, 17), points.Select(p => p.difficultyLevel));
+		// Each point is picked 10 to 15 from the one before it, unless no point is left in that band.
+		Transform[] picked = GameObject.FindGameObjectWithTag("campaignMap").GetComponent<_game_generation>().mapPoints;
+		Transform[] all = Player.Objects.Where(go => go.GetComponent<map_point_controler>()).Select(go => go.transform).ToArray();
+		Vector3 previous = start;
+		for (int i = 0; i < 17; i++)
+		{
+			System.Func<Transform, bool> inBand = t => Vector3.Distance(previous, t.position) > 10 && Vector3.Distance(previous, t.position) < 15;
+			if (!inBand(picked[i])) Assert.DoesNotContain(all.Except(picked.Take(i)), t => inBand(t));
+			previous = picked[i].position;
+		}
 		Assert.Equal(new[] { 8 }, points.Where(p => p.miniboss).Select(p => p.difficultyLevel));
 		Assert.Equal(new[] { 16 }, points.Where(p => p.boss).Select(p => p.difficultyLevel));
 		int chests = points.Count(p => p.chest);
@@ -71,17 +81,28 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
-	public void ContinueStartsTheCampaignAfresh()
+	public void ContinueReturnsToTheSameCampaignAfterABattle()
 	{
 		NewGame();
-		GameObject first = GameObject.FindGameObjectWithTag("campaignMap");
-		_game_variablesB.gold = 5;
+		GameObject map = GameObject.FindGameObjectWithTag("campaignMap");
+		ActivePoint().transform.parent.tag = "pointCaptured";
+		Player.Frame();
+		Click(ActivePoint().name);
+		Click("Attack");
+		for (int i = 0; i < 20; i++) { Player.Tap(new Vector2(100 + i % 5 * 60, 250 + i / 5 * 60)); Player.Run(0.1f); }
+		Click("Retreat");
+		Click("Back to Map");
+		int gold = _game_variablesB.gold, captured = _game_variablesB.pointsCaptured;
+		string warriors = _game_variablesB.inventory_amount["warrior"] + "";
 		Click("Menu");
 		Click("Continue");
-		Assert.Equal(1000, _game_variablesB.gold);
 		Assert.True(Find("Map Screen"));
-		Assert.True(first == null);
-		Assert.Equal(17, Points().Length);
+		Assert.Same(map, GameObject.FindGameObjectWithTag("campaignMap"));
+		Assert.Equal(2, captured);
+		Assert.Equal(captured, _game_variablesB.pointsCaptured);
+		Assert.Equal(gold, _game_variablesB.gold);
+		Assert.Equal("0", warriors);
+		Assert.Equal(warriors, _game_variablesB.inventory_amount["warrior"] + "");
 	}
 
 	[Fact]
