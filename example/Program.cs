@@ -67,6 +67,8 @@ public static class Program
 			Console.WriteLine("  " + side + "s: " + string.Join(", ", GameObject.FindGameObjectsWithTag(side).Select(go => go.name + " " + At(Player.ScreenOf(go)))));
 		foreach (OTTextSprite text in UnityEngine.Object.FindObjectsOfType(typeof(OTTextSprite)))
 			Console.WriteLine("  text " + text.name + ": " + text.text);
+		foreach (AudioSource source in UnityEngine.Object.FindObjectsOfType(typeof(AudioSource)))
+			if (source.isPlaying && source.clip != null) Console.WriteLine("  playing " + source.clip.name);
 		foreach (GuiItem item in Player.Gui)
 			Console.WriteLine("  gui " + item);
 		Console.WriteLine("  clickable: " + string.Join(", ", Clickable().Select(go => new { go.name, at = Player.ScreenOf(go, CameraOf(go)) })

@@ -23,14 +23,14 @@ public class _MusicControler : MonoBehaviour {
 	/// </summary>
 	public void Update(){
 		
-		if(!_game_variablesB.gameplaying && SoundSource.clip!=SoundClip){
+		if(!_game_variablesB.battlelevel && SoundSource.clip!=SoundClip){
 			SoundSource.Stop();
 			SoundSource.clip = SoundClip;
 			SoundSource.Play();
 		
 		}
 		
-		if(_game_variablesB.gameplaying && SoundSource.clip!=SoundClipGame){
+		if(_game_variablesB.battlelevel && SoundSource.clip!=SoundClipGame){
 			SoundSource.Stop();
 			SoundSource.clip = SoundClipGame;
 			SoundSource.Play();

@@ -44,6 +44,7 @@ public float limitMin;
             }
             
             if (Input.GetTouch(0).phase == TouchPhase.Ended) {
+                startV3.y = pos_y;
             }
             
             transform.position = new Vector3(startV3.x, pos_y, startV3.z);

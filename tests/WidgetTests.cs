@@ -106,26 +106,20 @@ public class WidgetTests : GameTest
 	[Fact]
 	public void SoundsToggleAndPlayAndTheMusicFollowsTheGame()
 	{
-		AudioClip theme = new AudioClip(), battleTheme = new AudioClip(), clip = new AudioClip();
-		GameObject music = Make("music", go =>
-		{
-			go.AddComponent<AudioSource>();
-			_MusicControler controler = go.AddComponent<_MusicControler>();
-			controler.SoundClip = theme;
-			controler.SoundClipGame = battleTheme;
-		});
-		Player.Frame();
-		Assert.Same(theme, music.audio.clip);
-		Assert.True(music.audio.isPlaying);
-		_game_variablesB.gameplaying = true;
-		Player.Frame();
-		_game_variablesB.gameplaying = false;
-		Assert.Same(battleTheme, music.audio.clip);
-		Button<OT_buttonSoundToggle>("mute", -3, 0, b => b.searchGO = "music");
+		Battle();
+		AudioSource music = Find("_GameVariables").audio;
+		Assert.Equal("battle theme", music.clip.name);
+		Click("Retreat");
+		Click("Back to Map");
+		Assert.Equal("menu theme", music.clip.name);
+		Assert.True(music.isPlaying);
+		Fresh();
+		AudioClip clip = new AudioClip();
+		Button<OT_buttonSoundToggle>("mute", -3, 0, b => b.searchGO = "_GameVariables");
 		Click("mute");
-		Assert.False(music.audio.enabled);
+		Assert.False(music.enabled);
 		Click("mute");
-		Assert.True(music.audio.enabled);
+		Assert.True(music.enabled);
 		Button<OT_buttonPlaySound>("ding", 3, 0, b => { b.sound = "upgrade"; b.volume = 0.5f; });
 		Click("ding");
 		Assert.Equal("upgrade", OTSound.last.name);
@@ -138,7 +132,6 @@ public class WidgetTests : GameTest
 		Assert.False(later.audio.isPlaying);
 		Player.Run(0.3f);
 		Assert.True(later.audio.isPlaying);
-		UnityEngine.Object.Destroy(music);
 	}
 
 	[Fact]
@@ -204,6 +197,9 @@ public class WidgetTests : GameTest
 		Player.Frame();
 		Player.Touch(new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0, 40) });
 		Assert.Equal(5, scroll.transform.position.y, 3);
+		Player.Touch(new Touch { phase = TouchPhase.Ended });
+		Player.Touch(new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(0, 20) });
+		Assert.Equal(6, scroll.transform.position.y, 3);
 	}
 
 	[Fact]
