@@ -225,14 +225,13 @@ public static class Scenes
 		fire.AddComponent<countdown_destroy>().life = 10;
 		LevelGenerator generator = Obj("_LevelGenerator").AddComponent<LevelGenerator>();
 		generator.blanks = new[] { Player.Prefab(Obj("terrain")).transform };
+		generator.blanks[0].gameObject.AddComponent<Renderer>();
 		generator.blanks[0].gameObject.AddComponent<SizeRange>().max = 1.5f;
 		generator.Base_Buildings = new[] { Barracks().transform, Tower().transform };
-		generator.patrol_troops = new[] { Unit("patrol", "defender", typeof(soldier_ai_beacon), 120, 15, 10, star).transform };
-		generator.patrol_troops[0].GetChild(0).gameObject.AddComponent<soldier_ai_patrol>();
+		generator.patrol_troops = new[] { Unit("patrol", "defender", typeof(soldier_ai_beacon), 120, 15, 10, star, typeof(soldier_ai_patrol)).transform };
 		generator.boss_troops = new[] { Unit("boss", "defender", typeof(soldier_ai), 600, 40, 10, star).transform };
 		generator.rare_spawn = new[] { Chest().transform };
-		Transform archer = Unit("enemy archer", "defender", typeof(soldier_ai_archer), 80, 15, 20, star).transform;
-		archer.GetChild(0).gameObject.AddComponent<soldier_ai_patrol_pvp>();
+		Transform archer = Unit("enemy archer", "defender", typeof(soldier_ai_archer), 80, 15, 20, star, typeof(soldier_ai_patrol_pvp)).transform;
 		generator.enemyTroopsPrefabs = new[] { Unit("enemy warrior", "defender", typeof(soldier_ai), 100, 20, 10, star).transform, archer };
 		generator.enemyTroopsMinLevel = new[] { 0, 3 };
 		generator.enemyTroopsMaxLevel = new[] { 1000, 1000 };
@@ -298,11 +297,13 @@ public static class Scenes
 	}
 
 	// A unit: the body that fights, with its move target, health bar and level stars beside it under one root.
-	static GameObject Unit(string name, string tag, System.Type ai, int hitpoints, int damage, float range, GameObject star)
+	// Patrol orders come right after the AI, so the body walks to where they send it.
+	static GameObject Unit(string name, string tag, System.Type ai, int hitpoints, int damage, float range, GameObject star, System.Type orders = null)
 	{
 		GameObject root = Obj(name);
 		GameObject body = Tagged(Obj(name + " body", root), tag);
 		body.AddComponent<BoxCollider>();
+		body.AddComponent<Renderer>();
 		health life = body.AddComponent<health>();
 		life.hitpoints = life.hitpoints_cap = hitpoints;
 		body.AddComponent<isAttacking>();
@@ -310,9 +311,12 @@ public static class Scenes
 		soldier.movetarget = Obj(name + " target", root).transform;
 		soldier.damage = damage;
 		soldier.attackrange = range;
+		if (orders != null) body.AddComponent(orders);
 		GameObject strike = Off(Obj(name + " strike", body));
 		strike.AddComponent<spinScaleDeactivate>();
 		soldier.attackEffect = strike;
+		body.AddComponent<OTSprite>();
+		body.AddComponent<movetowardstarget>().target = soldier.movetarget;
 		soldier_lvl levels = body.AddComponent<soldier_lvl>();
 		levels.hitpoints = Enumerable.Range(0, 5).Select(l => hitpoints + l * hitpoints / 5).ToArray();
 		levels.damage = Enumerable.Range(0, 5).Select(l => damage + l * damage / 4).ToArray();
@@ -346,6 +350,7 @@ public static class Scenes
 	{
 		GameObject b = Tagged(Obj(name), "defender");
 		b.AddComponent<BoxCollider>().size = new Vector3(4, 4, 4);
+		b.AddComponent<Renderer>();
 		health life = b.AddComponent<health>();
 		life.hitpoints = life.hitpoints_cap = hitpoints;
 		b.AddComponent<building>();

@@ -15,7 +15,8 @@ public class detected_enemies : MonoBehaviour {
 		GameObject[] defenders = GameObject.FindGameObjectsWithTag("defender");
 		GameObject[] hostiles = GameObject.FindGameObjectsWithTag("hostile");
 		defender = defenders.Length;
-		hostile = hostiles.Length;
+		// A stealth troop is the player's too, though no defender detects it.
+		hostile = hostiles.Length + GameObject.FindGameObjectsWithTag("stealth").Length;
 		
 		// A hostile is detected when it comes within range of any defender.
 		List<GameObject> found = new List<GameObject>();

@@ -35,6 +35,10 @@ public class BattleTests : GameTest
 		Assert.Equal(0, Count("boss(Clone)"));
 		Assert.Equal(1, Count("terrain(Clone)"));
 		Assert.All(generator.enemyTroops, n => Assert.InRange(n, 1, 8));
+		Transform patrol = Find("patrol body").transform;
+		Vector3 start = patrol.position;
+		Player.Run(2);
+		Assert.True(Vector3.Distance(start, patrol.position) > 5);
 	}
 
 	[Fact]
@@ -76,7 +80,7 @@ public class BattleTests : GameTest
 		health towerLife = tower.GetComponent<health>();
 		towerLife.hitpoints = 40;
 		int grant = (int)towerLife.grant_gold, gold = _game_variablesB.gold;
-		Deploy(new Vector3(28, 0, 0));
+		Deploy(new Vector3(45, 0, 0));
 		GameObject warrior = Find("warrior(Clone)");
 		health warriorLife = (health)warrior.GetComponentInChildren(typeof(health));
 		isAttacking attacking = (isAttacking)warrior.GetComponentInChildren(typeof(isAttacking));
@@ -87,6 +91,7 @@ public class BattleTests : GameTest
 			seenAttacking |= attacking.isattacking;
 		}
 		Assert.True(tower == null);
+		Assert.InRange(warriorLife.transform.position.x, 22, 32);
 		Assert.True(seenAttacking);
 		Assert.InRange(warriorLife.hitpoints, 1, 99);
 		Assert.Equal(gold + grant, _game_variablesB.gold);
@@ -106,18 +111,18 @@ public class BattleTests : GameTest
 		LevelGenerator generator = Get<LevelGenerator>("_LevelGenerator");
 		generator.enemyTroops[0] = 2;
 		Deploy(new Vector3(-35, 0, 25));
-		Player.Run(1);
 		Assert.Equal(0, detected_enemies.d);
 		Assert.Equal(0, Count("enemy warrior(Clone)"));
-		Deploy(new Vector3(20, 0, -10));
 		Player.Run(3);
 		Assert.Equal(1, detected_enemies.d);
 		Assert.Equal(2, Count("enemy warrior(Clone)"));
-		Assert.Equal("defender", Find("enemy warrior body").tag);
+		Transform guard = Find("enemy warrior body").transform;
+		Assert.Equal("defender", guard.tag);
 		Assert.Equal(0, generator.enemyTroops[0]);
-		health near = GameObject.FindGameObjectsWithTag("hostile").Select(go => go.GetComponent<health>()).First(h => h.transform.position.z < 0);
+		health troop = Find("warrior body").GetComponent<health>();
 		Player.Run(5);
-		Assert.True(near.hitpoints < near.hitpoints_cap);
+		Assert.True(Vector3.Distance(guard.position, new Vector3(20, 0, -3)) > 5);
+		Assert.True(troop.hitpoints < troop.hitpoints_cap);
 	}
 
 	[Fact]
@@ -134,6 +139,13 @@ public class BattleTests : GameTest
 		Fresh();
 		Battle();
 		_game_variablesB.inventory_amount["warrior"] = "0";
+		_game_variablesB.inventory_amount["rogue"] = "1";
+		Player.Frame();
+		Click("select rogue");
+		Deploy(new Vector3(-35, 0, 25));
+		Player.Run(0.5f);
+		Assert.Null(Find("Lose Menu"));
+		Find("rogue body").GetComponent<health>().hitpoints = 0;
 		Player.Run(0.1f);
 		Assert.True(Find("Lose Menu"));
 		Assert.Equal(2, _game_variablesB.lives);

@@ -90,6 +90,8 @@ public class MenuTests : GameTest
 		Click(ActivePoint().name);
 		Click("Attack");
 		for (int i = 0; i < 20; i++) { Player.Tap(new Vector2(100 + i % 5 * 60, 250 + i / 5 * 60)); Player.Run(0.1f); }
+		// The troops fight a while, so the retreat clears them as their strikes play.
+		Player.Run(0.83f);
 		Click("Retreat");
 		Click("Back to Map");
 		int gold = _game_variablesB.gold, captured = _game_variablesB.pointsCaptured;

@@ -371,15 +371,15 @@ public class WidgetTests : GameTest
 	}
 
 	[Fact]
-	public void ReadoutsShowFramesPerSecondAndVisibleRenderers()
+	public void ReadoutsShowFramesPerSecondAndVisibleUnitsAndBuildings()
 	{
-		Renderer lamp = Make("lamp", go => go.AddComponent<Renderer>()).renderer;
-		Make("readouts", go => { go.AddComponent<FPS>(); go.AddComponent<DrawCalls>(); });
-		Player.Run(0.1f);
+		Battle();
+		Player.Run(5.1f);
 		Assert.Contains(Player.Gui, g => g.text == "60.00");
-		Assert.Contains(Player.Gui, g => g.text == "1");
-		lamp.enabled = false;
-		Player.Frame();
-		Assert.Contains(Player.Gui, g => g.text == "0");
+		GameObject[] defenders = GameObject.FindGameObjectsWithTag("defender");
+		Assert.Equal(defenders.Length + 1 + "", Player.Gui.Last().text);
+		defenders[0].GetComponent<health>().hitpoints = 0;
+		Player.Run(0.1f);
+		Assert.Equal(defenders.Length + "", Player.Gui.Last().text);
 	}
 }
