@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 
 // The game's two scenes, built as the editor held them: the game's own components wired through their
-// public fields, names and tags. Art is a plain object with a box collider; nothing is drawn.
+// public fields, names and tags. Art is a plain object with a box collider and a Renderer; nothing is drawn.
 public static class Scenes
 {
 	public static readonly string[] Items = { "hero", "warrior", "axeman", "archer", "rogue", "bomb", "potion", "flame", "bribe" };

@@ -164,10 +164,16 @@ namespace UnityEngine
 		{
 			foreach (Object o in destroyQueue.ToArray())
 			{
-				if (o is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
+				if (o is Component c) DestroyNow(c);
 				else if (o != null) DestroyNow((GameObject)o);
 			}
 			destroyQueue.Clear();
+		}
+
+		internal static void DestroyNow(Component c)
+		{
+			c.destroyed = true;
+			c.gameObject.components.Remove(c);
 		}
 
 		internal static void DestroyNow(GameObject go)

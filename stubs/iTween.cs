@@ -28,7 +28,7 @@ public class iTween : MonoBehaviour
 	static iTween Add(GameObject target, string kind, Hashtable args)
 	{
 		foreach (Component c in target.components.ToArray())
-			if (c is iTween && ((iTween)c).kind == kind) { c.destroyed = true; target.components.Remove(c); }
+			if (c is iTween && ((iTween)c).kind == kind) Scene.DestroyNow(c);
 		iTween t = target.AddComponent<iTween>();
 		t.kind = kind;
 		if (args.ContainsKey("time")) t.time = Convert.ToSingle(args["time"]);
@@ -92,7 +92,7 @@ public class iTween : MonoBehaviour
 	public static void Stop(GameObject target)
 	{
 		foreach (Component c in target.components.ToArray())
-			if (c is iTween) { c.destroyed = true; target.components.Remove(c); }
+			if (c is iTween) Scene.DestroyNow(c);
 	}
 
 	// Turns the object toward the point at a pace that reaches it within about "time" seconds.
