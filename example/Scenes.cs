@@ -172,7 +172,7 @@ public static class Scenes
 	}
 
 	// The campaign map that New Game instantiates: a start point and thirty spawn points on a grid,
-	// 12 apart, each a map point with its inactive, active and captured buttons.
+	// 7 apart, each a map point with its inactive, active and captured buttons.
 	static GameObject CampaignMap()
 	{
 		GameObject map = Tagged(Obj("Campaign Map"), "campaignMap");
@@ -189,7 +189,7 @@ public static class Scenes
 		{
 			int column = i % 6, row = i / 6;
 			// A small offset keeps any two points from lying at exactly the same distance.
-			GameObject point = Tagged(Obj("point " + (i + 1), map, -24 + 12 * column + ((column * 7 + row * 3) % 5 - 2) * 0.2f, -24 + 12 * row + ((column * 3 + row * 5) % 5 - 2) * 0.2f), "spawnPoint");
+			GameObject point = Tagged(Obj("point " + (i + 1), map, -24 + 7 * column + ((column * 7 + row * 3) % 5 - 2) * 0.2f, -24 + 7 * row + ((column * 3 + row * 5) % 5 - 2) * 0.2f), "spawnPoint");
 			map_point_controler controler = point.AddComponent<map_point_controler>();
 			controler.btn_inactive = Obj("point " + (i + 1) + " locked", point);
 			controler.btn_active = Button("point " + (i + 1) + " attack", point, 0, 0, 6);

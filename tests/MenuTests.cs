@@ -78,6 +78,18 @@ public class MenuTests : GameTest
 		Assert.InRange(chests, 1, 8);
 		Assert.False(points[16].chest);
 		Assert.Equal(chests + 2, GameObject.FindGameObjectsWithTag("labels").Length);
+		// In new games of ten seeds, capturing in turn each point within range of a captured one
+		// reaches every point, the boss too.
+		for (int seed = 1; seed <= 10; seed++)
+		{
+			Fresh();
+			UnityEngine.Random.seed = seed;
+			NewGame();
+			var reached = new System.Collections.Generic.List<Vector3> { start };
+			while (Points().FirstOrDefault(p => !reached.Contains(p.transform.position) && reached.Any(r => Vector3.Distance(r, p.transform.position) < p.range)) is map_point_controler next)
+				reached.Add(next.transform.position);
+			Assert.Equal(18, reached.Count);
+		}
 	}
 
 	[Fact]
@@ -122,9 +134,10 @@ public class MenuTests : GameTest
 	public void PointsOpenBesideCapturedOnesAndOfferTheAttackMenu()
 	{
 		NewGame();
-		map_point_controler first = Assert.Single(Points(), p => p.btn_active.activeSelf);
+		map_point_controler[] open = Points().Where(p => p.btn_active.activeSelf).ToArray();
+		map_point_controler first = open.First();
 		Assert.False(first.btn_inactive.activeSelf);
-		Assert.Equal(16, Points().Count(p => p.btn_inactive.activeSelf));
+		Assert.Equal(17 - open.Length, Points().Count(p => p.btn_inactive.activeSelf));
 		Click(first.btn_active.name);
 		Assert.True(Find("Attack Menu"));
 		Assert.Same(first.gameObject, _game_variablesB.attackPoint);
