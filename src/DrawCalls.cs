@@ -28,10 +28,10 @@ public class DrawCalls : MonoBehaviour {
 		drawcalls = 0;
 		 
 		// Counts visible renderers, not actual draw calls. Objects created since the last refresh
-		// are missed.
+		// are missed, and objects destroyed since then are skipped.
 		foreach(GameObject go in allObjects)  
 		{
-			Renderer r = (Renderer)go.GetComponent(typeof(Renderer));
+			Renderer r = go ? (Renderer)go.GetComponent(typeof(Renderer)) : null;
 			if(r && r.isVisible){
 				drawcalls+=1;
 			}

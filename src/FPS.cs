@@ -17,10 +17,6 @@ public void  Start (){
 public void  Update (){
 
 	timeleft -= Time.deltaTime;
-	// Adds timeScale divided by frame time, so at timeScale 2 and 60 real frames a second the
-	// readout shows 120, not 60.
-	accum += Time.timeScale/Time.deltaTime;
-	++frames;
 
 	// Interval ended - start new interval
 	if( timeleft <= 0.0 )
@@ -29,6 +25,10 @@ public void  Update (){
 	accum = 0.0F;
 	frames = 0;
 	}
+	// Adds timeScale divided by frame time, so at timeScale 2 and 60 real frames a second the
+	// readout shows 120, not 60.
+	accum += Time.timeScale/Time.deltaTime;
+	++frames;
 }
 
 public void  OnGUI (){

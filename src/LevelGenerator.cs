@@ -102,9 +102,8 @@ public class LevelGenerator : MonoBehaviour {
 	
 	public static void RandomizeBuiltinArray ( object[] arr ) {
 		for (int i = arr.Length - 1; i > 0; i--) {
-			// Range(0,i) excludes i, so an element never stays in its own slot; this is not a
-			// uniform shuffle.
-			int r = Random.Range(0,i);
+			// Range(0,i+1) includes i, so every order is equally likely.
+			int r = Random.Range(0,i+1);
 			object tmp = arr[i];
 			arr[i] = arr[r];
 			arr[r] = tmp;

@@ -36,16 +36,15 @@ public GameObject lootMenu;
             
             // A loss is recorded when defenders remain and neither items nor hostile units are
             // left.
-            if ((detected_enemies.defender > 0) && (_game_variablesB.total_items < 1) && detected_enemies.hostile < 1) {
+            else if ((detected_enemies.defender > 0) && (_game_variablesB.total_items < 1) && detected_enemies.hostile < 1) {
                 loseMenu.SetActive(true);
                 lootMenu.SetActive(true);
                 _game_variablesB.battlerunning = false;
                 _game_variablesB.lives--;
             }
             
-            // Running out of time also loses. Each check clears battlerunning, but later checks in
-            // the same frame still run.
-            if (!(this.timeleft >= 0)) {
+            // Running out of time also loses. Only one of the three outcomes is taken in a frame.
+            else if (!(this.timeleft >= 0)) {
                 loseMenu.SetActive(true);
                 lootMenu.SetActive(true);
                 _game_variablesB.battlerunning = false;

@@ -121,6 +121,7 @@ public class _game_variablesB : MonoBehaviour {
 	/// loads keep the current state.
 	/// </summary>
 	public virtual void  Awake (){
+		Main();
 		if(!created) {
 			// Keeps this game object through level loads
 			DontDestroyOnLoad(this.transform.gameObject);

@@ -22,7 +22,7 @@ public class camera_drag_scroll : MonoBehaviour {
 				clicked = true;
 				
 			}
-			if (clicked) {
+			if (clicked && dragable) {
 				float moveX = clickPos.x - Input.mousePosition.x;
 				float moveZ = clickPos.y - Input.mousePosition.y;
 				

@@ -7,8 +7,9 @@ public class randomSound : MonoBehaviour {
 	public randomSound () {}
 	
 	void Start () {
-		// A clip that is already playing, for example one set to play on awake, is left alone.
-		if ( (audio).isPlaying ) { 
+		// A clip that is already playing, for example one set to play on awake, is left alone, and
+		// with no clips there is nothing to pick.
+		if ( (audio).isPlaying || sounds.Length == 0 ) { 
             return;
         }
 		

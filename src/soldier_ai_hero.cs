@@ -41,8 +41,8 @@ public class soldier_ai_hero : UnityEngine.MonoBehaviour
 			}
 			if (attackTarget) {
 				attackPoint_V3 = raycastTarget();
-				// The linecast hit something other than the target, so the unit heads for the
-				// target itself rather than the blocking point.
+				// The linecast hit nothing or something other than the target, so the unit heads
+				// for the target itself rather than the blocking point.
 				if (!attackPoint) {
 					movetarget.position = attackTarget.transform.position;
 				} else {
@@ -53,15 +53,14 @@ public class soldier_ai_hero : UnityEngine.MonoBehaviour
 						movetarget.position = this.transform.position;
 						// Face the Target
 						UnityEngine.Vector3 direction = attackTarget.transform.position - this.transform.position;
-						// This is a raw difference of yaw angles with no wrap, so 355 against 5
-						// gives 350 and fails the 10 degree window even though the unit is nearly
-						// facing the target.
-						float lookAngle = UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y - this.transform.rotation.eulerAngles.y;
+						// The yaw difference is taken across the 0/360 wrap, so 355 against 5
+						// gives -10 and passes the 10 degree window.
+						float lookAngle = UnityEngine.Mathf.DeltaAngle(this.transform.rotation.eulerAngles.y, UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y);
 						if (lookAngle <= 10 && lookAngle >= -10) {
 							temp_attackstate = true;
 							// Attack the Target
 							if (nextfireTime < UnityEngine.Time.time) {
-								if (sound != null && UnityEngine.Random.Range(0, 100) > 75) {
+								if (sound != null && sound.Length > 0 && UnityEngine.Random.Range(0, 100) > 75) {
 									this.audio.PlayOneShot(sound[UnityEngine.Random.Range(0, sound.Length)]);
 								}
 								if (attackEffect) {
@@ -109,8 +108,9 @@ public class soldier_ai_hero : UnityEngine.MonoBehaviour
 		UnityEngine.RaycastHit hit;
 		hit = default(UnityEngine.RaycastHit);
 		UnityEngine.Vector3 result = default(UnityEngine.Vector3);
-		// If the line hits nothing, attackPoint keeps its value from the last call and the
-		// returned point is the zero vector.
+		attackPoint = false;
+		// If the line hits nothing, attackPoint is false and the returned point is the zero
+		// vector.
 		if (UnityEngine.Physics.Linecast(this.transform.position, attackTarget.transform.position, out hit)) {
 			if (attackTarget.collider == hit.collider) {
 				UnityEngine.Debug.DrawLine(this.transform.position, hit.point, UnityEngine.Color.green);

@@ -32,7 +32,7 @@ public class soldier_ai_infiltrator : UnityEngine.MonoBehaviour
 				movetarget.position = this.transform.position;
 				// Face the Target
 				UnityEngine.Vector3 direction = attackTarget.transform.position - this.transform.position;
-				float lookAngle = UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y - this.transform.rotation.eulerAngles.y;
+				float lookAngle = UnityEngine.Mathf.DeltaAngle(this.transform.rotation.eulerAngles.y, UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y);
 				if (lookAngle <= 10 && lookAngle >= -10) {
 					if (attackEffect != null) {
 						attackEffect.SetActive(true);

@@ -57,7 +57,7 @@ public class soldier_ai_infiltratorr : UnityEngine.MonoBehaviour
 					movetarget.position = this.transform.position;
 					// Face the Target
 					UnityEngine.Vector3 direction = attackTarget.transform.position - this.transform.position;
-					float lookAngle = UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y - this.transform.rotation.eulerAngles.y;
+					float lookAngle = UnityEngine.Mathf.DeltaAngle(this.transform.rotation.eulerAngles.y, UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y);
 					if (lookAngle <= 10 && lookAngle >= -10) {
 						temp_attackstate = true;
 						// Attack the Target
@@ -67,7 +67,7 @@ public class soldier_ai_infiltratorr : UnityEngine.MonoBehaviour
 							if (ambush > 3 && gameObject.tag != "defender") {
 								gameObject.tag = "hostile";
 							}
-							if (sound != null && UnityEngine.Random.Range(0, 100) > 75) {
+							if (sound != null && sound.Length > 0 && UnityEngine.Random.Range(0, 100) > 75) {
 								this.audio.PlayOneShot(sound[UnityEngine.Random.Range(0, sound.Length)]);
 							}
 							if (attackEffect) {
@@ -133,6 +133,7 @@ public class soldier_ai_infiltratorr : UnityEngine.MonoBehaviour
 		UnityEngine.RaycastHit hit;
 		hit = default(UnityEngine.RaycastHit);
 		UnityEngine.Vector3 result = default(UnityEngine.Vector3);
+		attackPoint = false;
 		if (UnityEngine.Physics.Linecast(this.transform.position, attackTarget.transform.position, out hit)) {
 			if (attackTarget.collider == hit.collider) {
 				UnityEngine.Debug.DrawLine(this.transform.position, hit.point, UnityEngine.Color.green);

@@ -48,16 +48,16 @@ public class soldier_ai_sentry : UnityEngine.MonoBehaviour
 					movetarget.position = this.transform.position;
 					// Face the Target
 					UnityEngine.Vector3 direction = attackTarget.transform.position - this.transform.position;
-					// Raw yaw difference with no wrap, so the target is only seen as in front when
-					// both angles fall on the same side of 0 and 360.
-					float lookAngle = UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y - this.transform.rotation.eulerAngles.y;
+					// The yaw difference is taken across the 0/360 wrap, so the target is seen as
+					// in front on either side of 0.
+					float lookAngle = UnityEngine.Mathf.DeltaAngle(this.transform.rotation.eulerAngles.y, UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y);
 					if (lookAngle <= 10 && lookAngle >= -10) {
 						temp_attackstate = true;
 						// Attack the Target
 						if (nextfireTime < UnityEngine.Time.time) {
 							// There is roughly a 24 percent chance per shot to play a random clip;
 							// 76 to 99 of 0 to 99 pass.
-							if (sound != null && UnityEngine.Random.Range(0, 100) > 75) {
+							if (sound != null && sound.Length > 0 && UnityEngine.Random.Range(0, 100) > 75) {
 								this.audio.PlayOneShot(sound[UnityEngine.Random.Range(0, sound.Length)]);
 							}
 							if (attackEffect) {
@@ -100,6 +100,7 @@ public class soldier_ai_sentry : UnityEngine.MonoBehaviour
 		UnityEngine.RaycastHit hit;
 		hit = default(UnityEngine.RaycastHit);
 		UnityEngine.Vector3 result = default(UnityEngine.Vector3);
+		attackPoint = false;
 		if (UnityEngine.Physics.Linecast(this.transform.position, attackTarget.transform.position, out hit)) {
 			if (attackTarget.collider == hit.collider) {
 				UnityEngine.Debug.DrawLine(this.transform.position, hit.point, UnityEngine.Color.green);

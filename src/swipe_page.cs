@@ -19,7 +19,7 @@ public float touch_x;
         pages = 1;
     }
     
-     public virtual void Start () {
+     public virtual void Awake () {
         startV3 = transform.position;
     }
     

@@ -28,7 +28,7 @@ public class turret_ai : UnityEngine.MonoBehaviour
 			if (temp_attackrange <= attackrange) {
 				// Face the Target
 				UnityEngine.Vector3 direction = attackTarget.transform.position - this.transform.position;
-				float lookAngle = UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y - this.transform.rotation.eulerAngles.y;
+				float lookAngle = UnityEngine.Mathf.DeltaAngle(this.transform.rotation.eulerAngles.y, UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y);
 				iTween.LookUpdate(this.gameObject, attackTarget.transform.position, 2.5f);
 				if (lookAngle <= 10 && lookAngle >= -10) {
 					// Graphical Attack Helper

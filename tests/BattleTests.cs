@@ -101,6 +101,23 @@ public class BattleTests : GameTest
 		Assert.True(warrior == null);
 		Assert.Equal(0, Count("warrior health bar"));
 		Assert.Equal(gold + grant, _game_variablesB.gold);
+		// Just across north (3 degrees against 357) counts as facing; an empty clip list is no bar to a strike.
+		tower = Alone(1, new Vector3(20, 0, 0));
+		tower.rotation = Quaternion.Euler(0, 3, 0);
+		tower.GetComponent<health>().hitpoints = 100000;
+		health mark = Make("mark", go => { go.tag = "hostile"; go.AddComponent<health>().hitpoints = 1000; }, 18.95f, 0, 20).GetComponent<health>();
+		Player.Frame();
+		Assert.True(mark.hitpoints < 1000);
+		click_spawn spawner = Get<click_spawn>("_click_spawn");
+		foreach (int unit in new[] { 0, 1, 4 }) Object.Instantiate(spawner.Prefabs[unit], new Vector3(20.42f, 0, -8), Quaternion.Euler(0, 3, 0));
+		foreach (dynamic ai in new Component[] { Find("hero body").GetComponent<soldier_ai_hero>(), Find("warrior body").GetComponent<soldier_ai>(), Find("rogue body").GetComponent<soldier_ai_infiltratorr>() })
+		{
+			ai.sound = new AudioClip[0];
+			ai.firerate = 0;
+		}
+		Player.Frame();
+		Assert.All(new[] { "hero body", "warrior body", "rogue body" }, body => Assert.True(Find(body).GetComponent<isAttacking>().isattacking));
+		Player.Run(1);
 	}
 
 	[Fact]

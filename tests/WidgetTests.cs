@@ -179,8 +179,9 @@ public class WidgetTests : GameTest
 	[Fact]
 	public void PagesSwipeTurnByButtonAndScroll()
 	{
-		swipe_page swipe = Make("pages", go => { swipe_page s = go.AddComponent<swipe_page>(); s.page_size = 10; s.pages = 2; s.startV3 = new Vector3(5, 0, 0); }).GetComponent<swipe_page>();
+		swipe_page swipe = Make("pages", go => { swipe_page s = go.AddComponent<swipe_page>(); s.page_size = 10; s.pages = 2; }, 5).GetComponent<swipe_page>();
 		Player.Frame();
+		Assert.Equal(5, swipe.transform.position.x);
 		Player.Touch(new Touch { phase = TouchPhase.Moved, deltaPosition = new Vector2(-200, 0) });
 		Player.Touch(new Touch { phase = TouchPhase.Ended });
 		Player.Run(1);
