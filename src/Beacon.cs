@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class Beacon : UnityEngine.MonoBehaviour
 {
@@ -44,7 +43,7 @@ public class Beacon : UnityEngine.MonoBehaviour
 				// When upgrading, the panel shifts 37 pixels to make room for extra buttons.
 				temp_offset += 37f;
 			}
-			UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 70, UnityEngine.Screen.height - ini_offset_y - 30, 130, 20), RuntimeServices.op_Addition(RuntimeServices.op_Addition("Beacon ( Level ", lvl), " )"), structureGUIstyle);
+			UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - 70, UnityEngine.Screen.height - ini_offset_y - 30, 130, 20), "Beacon ( Level " + lvl + " )", structureGUIstyle);
 			if (UnityEngine.GUI.Button(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - temp_offset, UnityEngine.Screen.height - ini_offset_y, 64, 64), icon_info, structureGUIstyle)) {
 				if (this.audio != null) {
 					this.audio.Play();

@@ -68,13 +68,8 @@ public partial class _game_generation : MonoBehaviour {
 
             GameObject newpoint = null;
             if (possiblepoint.length > 0) {
-                int newpointindex = (int)(UnityEngine.Random.Range(0, possiblepoint.length));
-                object UnityScriptAssignmentHack0 = possiblepoint[newpointindex];
-                if (!(UnityScriptAssignmentHack0 is GameObject)) {
-                    UnityScriptAssignmentHack0 = Boo.Lang.Runtime.RuntimeServices.Coerce(UnityScriptAssignmentHack0, typeof(GameObject));
-                }
-
-                newpoint = (GameObject)UnityScriptAssignmentHack0;
+                int newpointindex = UnityEngine.Random.Range(0, possiblepoint.length);
+                newpoint = (GameObject)possiblepoint[newpointindex];
             } else {
                 // When no point lies in that band, any remaining spawn point is used instead.
                 newpoint = spawnPointsTemp[UnityEngine.Random.Range(0, spawnPointsTemp.Length)];

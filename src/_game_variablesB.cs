@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Boo.Lang;
 
 /// <summary>
 /// Singleton holding game-wide state in statics; the first instance survives scene loads and any
