@@ -19,11 +19,11 @@ public class OT_buttonNextLevel : MonoBehaviour {
 		}
 		
 		 if(Time.time > executeTime && executeTime > 0 ) {
-			 int i =(int)Application.loadedLevel;
-			 i++;
+			 int level =Application.loadedLevel;
+			 level++;
 			 // Loads the next scene by build index, so scene order in the build is the level
 			 // order.
-			 Application.LoadLevel(i);
+			 Application.LoadLevel(level);
 		}
 	}
 }

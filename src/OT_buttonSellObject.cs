@@ -24,12 +24,12 @@ public class OT_buttonSellObject : MonoBehaviour
 			// Amounts are stored as strings, so they are parsed and written back as text.
 			if (int.Parse(_game_variablesB.inventory_amount[inv_name]+string.Empty)>0)
 			{				
-				int num = int.Parse(_game_variablesB.inventory_amount[inv_name]+string.Empty);
-				num--;
-				_game_variablesB.inventory_amount[inv_name] = num + string.Empty;
-				int num2 = int.Parse(_game_variablesB.inventory_price[inv_name]+string.Empty);
+				int amount = int.Parse(_game_variablesB.inventory_amount[inv_name]+string.Empty);
+				amount--;
+				_game_variablesB.inventory_amount[inv_name] = amount + string.Empty;
+				int price = int.Parse(_game_variablesB.inventory_price[inv_name]+string.Empty);
 				// Refund is floored, e.g. price 125 gives 100 gold.
-				_game_variablesB.gold += Mathf.FloorToInt((float)num2 * 0.8f);
+				_game_variablesB.gold += Mathf.FloorToInt(price * 0.8f);
 				if (Effect!=null)
 				{
 					UnityEngine.Object.Instantiate(Effect, transform.position+new Vector3(0,-30,-30), Quaternion.identity);

@@ -16,8 +16,8 @@ public class OT_buttonSoundToggle : MonoBehaviour
 	public virtual void OnEnable()
 	{
 		button = ((OT_button)GetComponent("OT_button"));
-		GameObject gameObject = GameObject.Find(searchGO);
-		audios = ((AudioSource)gameObject.GetComponent(typeof(AudioSource)));
+		GameObject found = GameObject.Find(searchGO);
+		audios = ((AudioSource)found.GetComponent(typeof(AudioSource)));
 	}
 
 	public virtual void Update()

@@ -40,15 +40,11 @@ public class OnDetect_spawn : UnityEngine.MonoBehaviour
 		if (detected_enemies.d > 0) {
 			detected = true;
 		}
-		UnityEngine.Transform tempspawnprefab = null;
-		int j;
-		j = default(int);
 		if (detected && UnityEngine.Time.time > spawn_time && !pvp) {
-			j = 0;
-			for (; j < lev_gen_single.enemyTroops.Length; j++) {
+			for (int j = 0; j < lev_gen_single.enemyTroops.Length; j++) {
 				if (lev_gen_single.enemyTroops[j] > 0) {
-					tempspawnprefab = (UnityEngine.Transform)UnityEngine.Object.Instantiate(lev_gen_single.enemyTroopsPrefabs[j], spawnpoint.position, spawnpoint.rotation);
-					((health)tempspawnprefab.GetComponentInChildren(typeof(health))).transform.tag = "defender";
+					UnityEngine.Transform spawnedtroop = (UnityEngine.Transform)UnityEngine.Object.Instantiate(lev_gen_single.enemyTroopsPrefabs[j], spawnpoint.position, spawnpoint.rotation);
+					((health)spawnedtroop.GetComponentInChildren(typeof(health))).transform.tag = "defender";
 					spawn_time = UnityEngine.Time.time + 1;
 					lev_gen_single.enemyTroops[j] = lev_gen_single.enemyTroops[j] - 1;
 					// At most one troop spawns per second, taken from the first type that still

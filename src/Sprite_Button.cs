@@ -38,10 +38,10 @@ public class Sprite_Button : MonoBehaviour
 
 	public virtual void Update()
 	{
-		GameObject gameObject = base.gameObject;
+		GameObject scaler = gameObject;
 		if (Scale_Parent)
 		{
-			gameObject = transform.parent.gameObject;
+			scaler = transform.parent.gameObject;
 		}
 		// clicked stays true for only the frame after release.
 		if (clicked)
@@ -54,15 +54,14 @@ public class Sprite_Button : MonoBehaviour
 			if (rayhittest())
 			{
 				// ignoretimescale lets the press animation run while the game is paused.
-				iTween.ScaleTo(gameObject, iTween.Hash(new object[]
-				{
+				iTween.ScaleTo(scaler, iTween.Hash(
 					"scale",
 					new Vector3(startScale.x * clickscale, startScale.y * clickscale, startScale.z * clickscale),
 					"time",
 					0.5f,
 					"ignoretimescale",
 					true
-				}));
+				));
 				clickover = true;
 			}
 		}
@@ -70,7 +69,7 @@ public class Sprite_Button : MonoBehaviour
 		if (Input.GetMouseButtonUp(0) && clickover)
 		{
 			clickover = false;
-			iTween.ScaleTo(gameObject, startScale, 0.2f);
+			iTween.ScaleTo(scaler, startScale, 0.2f);
 			// Releasing off the button cancels the click.
 			if (rayhittest())
 			{

@@ -41,9 +41,8 @@ public partial class _game_generation : MonoBehaviour {
     /// </summary>
     public virtual void GenerateMap() {
         startPoint = GameObject.Find("StartPoint").transform;
-        Transform dashedline = null;
-        GameObject[] spawnPointsTemp = null;
-        spawnPointsTemp = GameObject.FindGameObjectsWithTag("labels");
+        Transform label = null;
+        GameObject[] spawnPointsTemp = GameObject.FindGameObjectsWithTag("labels");
 
         // Labels from any earlier generation are removed first.
         foreach (GameObject existing in spawnPointsTemp) {
@@ -52,8 +51,7 @@ public partial class _game_generation : MonoBehaviour {
 
         Vector3 prevpos = startPoint.position;
 
-        int npoint = 0;
-        for (npoint = 0; npoint < n; npoint++) {
+        for (int npoint = 0; npoint < n; npoint++) {
             UnityScript.Lang.Array possiblepoint = new UnityScript.Lang.Array();
             spawnPointsTemp = GameObject.FindGameObjectsWithTag("spawnPoint");
 
@@ -90,46 +88,44 @@ public partial class _game_generation : MonoBehaviour {
         }
 
         float closestdistance = 0;
-        int sortpos = 0;
+        int chests = 0;
         Transform closestpoint = null;
         map_point_controler mPC = null;
-        npoint = 0;
-        for (npoint = 0; npoint < n; npoint++) {
-            float mapPointsDistance = 100000;
-            int npoint2 = 0;
+        for (int npoint = 0; npoint < n; npoint++) {
+            float nearestdistance = 100000;
             // Each pass picks the nearest point farther than the previous pick, so points come out
             // sorted by distance.
-            for (npoint2 = 0; npoint2 < n; npoint2++) {
+            for (int npoint2 = 0; npoint2 < n; npoint2++) {
                 float distance = Vector3.Distance(startPoint.position, mapPoints[npoint2].position);
-                if (!(distance <= closestdistance) && !(mapPointsDistance <= distance)) {
-                    mapPointsDistance = distance;
+                if (!(distance <= closestdistance) && !(nearestdistance <= distance)) {
+                    nearestdistance = distance;
                     closestpoint = mapPoints[npoint2];
                 }
             }
 
             mPC = (map_point_controler)(closestpoint.GetComponent("map_point_controler"));
             mPC.difficultyLevel = npoint;
-            closestdistance = mapPointsDistance;
+            closestdistance = nearestdistance;
             // With n = 17, integer division gives 8, so the ninth point is the miniboss.
-            if (npoint == Mathf.Ceil((int)(n / 2))) {
+            if (npoint == Mathf.Ceil(n / 2)) {
                 mPC.miniboss = true;
-                dashedline = (Transform)(Instantiate(labelBoss, closestpoint.position, Quaternion.identity));
-                dashedline.parent = this.transform;
+                label = (Transform)(Instantiate(labelBoss, closestpoint.position, Quaternion.identity));
+                label.parent = this.transform;
             } else {
                 // There is about a half chance of a chest, never on the last point, and at most 8
                 // chests in all.
-                if ((UnityEngine.Random.Range(0, 1000) > 500) && (npoint < n - 1) && (sortpos < 8)) {
+                if ((UnityEngine.Random.Range(0, 1000) > 500) && (npoint < n - 1) && (chests < 8)) {
                     mPC.chest = true;
-                    dashedline = (Transform)(Instantiate(labelChest, closestpoint.position, Quaternion.identity));
-                    dashedline.parent = this.transform;
-                    sortpos++;
+                    label = (Transform)(Instantiate(labelChest, closestpoint.position, Quaternion.identity));
+                    label.parent = this.transform;
+                    chests++;
                 }
             }
         }
 
         // After the loop, the last and farthest point becomes the boss.
         mPC.boss = true;
-        dashedline = (Transform)(Instantiate(labelBoss, closestpoint.position, Quaternion.identity));
-        dashedline.parent = this.transform;
+        label = (Transform)(Instantiate(labelBoss, closestpoint.position, Quaternion.identity));
+        label.parent = this.transform;
     }
 }

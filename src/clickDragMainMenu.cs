@@ -46,31 +46,27 @@ public class clickDragMainMenu : MonoBehaviour
 			// Each axis is clamped on its own after the move.
 			if (transform.position.x < boundry_x_min)
 			{
-				float x = boundry_x_min;
 				Vector3 position = transform.position;
-				position.x = x;
+				position.x = boundry_x_min;
 				transform.position = position;
 			}
 			if (transform.position.x > boundry_x_max)
 			{
-				float x2 = boundry_x_max;
-				Vector3 position2 = transform.position;
-				position2.x = x2;
-				transform.position = position2;
+				Vector3 position = transform.position;
+				position.x = boundry_x_max;
+				transform.position = position;
 			}
 			if (transform.position.y < boundry_y_min)
 			{
-				float y = boundry_y_min;
-				Vector3 position3 = transform.position;
-				position3.y = y;
-				transform.position = position3;
+				Vector3 position = transform.position;
+				position.y = boundry_y_min;
+				transform.position = position;
 			}
 			if (transform.position.y > boundry_y_max)
 			{
-				float y2 = boundry_y_max;
-				Vector3 position4 = transform.position;
-				position4.y = y2;
-				transform.position = position4;
+				Vector3 position = transform.position;
+				position.y = boundry_y_max;
+				transform.position = position;
 			}
 		}
 		// Press handling comes after the move, so the first frame only records lastPos.

@@ -12,11 +12,11 @@ public class info_level : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = int.Parse(_game_variablesB.inventory_level[inv_name]+string.Empty);
-		if (num > visible)
+		int level = int.Parse(_game_variablesB.inventory_level[inv_name]+string.Empty);
+		if (level > visible)
 		{
 			// stars must hold at least as many entries as the level.
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < level; i++)
 			{
 				stars[i].SetActive(true);
 			}

@@ -21,36 +21,32 @@ public class inventoryBarControler : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = 0;
-		int num2 = 0;
-		for (int num3 = 0; num3 < Icons.Length; num3 = num2 + 1)
+		int shown = 0;
+		for (int i = 0; i < Icons.Length; i++)
 		{
 			// IconsRef must line up with Icons by index.
-			if (int.Parse(_game_variablesB.inventory_amount[IconsRef[num3]] + string.Empty) > 0)
+			if (int.Parse(_game_variablesB.inventory_amount[IconsRef[i]] + string.Empty) > 0)
 			{
-				Icons[num3].SetActive(true);
-				num++;
+				Icons[i].SetActive(true);
+				shown++;
 			}
 			else
 			{
-				Icons[num3].SetActive(false);
+				Icons[i].SetActive(false);
 			}
-			num2 = num3;
 		}
 		// Start point centres the row, e.g. 3 icons at 0.3 start at -0.6, giving x = -0.3, 0, 0.3.
-		float num4 = (0f - spacingOfset * (float)num - spacingOfset) / 2f;
-		num2 = 0;
-		for (int num5 = 0; num5 < Icons.Length; num5 = num2 + 1)
+		float xbase = (0f - spacingOfset * shown - spacingOfset) / 2f;
+		for (int i = 0; i < Icons.Length; i++)
 		{
-			if (Icons[num5].active)
+			if (Icons[i].active)
 			{
-				float x = num4 + spacingOfset;
-				Vector3 position = Icons[num5].transform.position;
+				float x = xbase + spacingOfset;
+				Vector3 position = Icons[i].transform.position;
 				position.x = x;
-				Icons[num5].transform.position = position;
-				num4 += spacingOfset;
+				Icons[i].transform.position = position;
+				xbase += spacingOfset;
 			}
-			num2 = num5;
 		}
 	}
 

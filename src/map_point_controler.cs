@@ -41,25 +41,22 @@ public class map_point_controler : MonoBehaviour
 		if (gameObject.tag != "pointCaptured")
 		{
 			// Points are marked captured by their tag.
-			GameObject[] array = GameObject.FindGameObjectsWithTag("pointCaptured");
+			GameObject[] captured = GameObject.FindGameObjectsWithTag("pointCaptured");
 			// Written again by each uncaptured point, each frame.
-			_game_variablesB.pointsCaptured = array.Length;
+			_game_variablesB.pointsCaptured = captured.Length;
 			// With no captured points, this large distance keeps the point inactive.
-			float num = 1E+07f;
-			int i = 0;
-			GameObject[] array2 = array;
-			for (int num2 = array2.Length; i < num2; i++)
+			float nearest_distance = 1E+07f;
+			for (int i = 0; i < captured.Length; i++)
 			{
-				float num3 = Vector3.Distance(transform.position, array2[i].transform.position);
-				if (!(num <= num3))
+				float distance = Vector3.Distance(transform.position, captured[i].transform.position);
+				if (!(nearest_distance <= distance))
 				{
-					GameObject gameObject = array2[i];
-					num = num3;
-					nearest_point = gameObject;
+					nearest_distance = distance;
+					nearest_point = captured[i];
 				}
 			}
 			// Near a captured point the point becomes attackable.
-			if (!(num >= range))
+			if (!(nearest_distance >= range))
 			{
 				if (!btn_captured.active)
 				{
@@ -70,9 +67,9 @@ public class map_point_controler : MonoBehaviour
 				// Spawns at most once per spawnRate seconds.
 				if (!(nextSpawn >= Time.time))
 				{
-					Transform transform = (Transform)UnityEngine.Object.Instantiate(spawn, nearest_point.transform.position, Quaternion.identity);
-					transform.parent = base.transform;
-					((movetowardstargetAndDie)transform.GetComponent(typeof(movetowardstargetAndDie))).target = base.transform;
+					Transform spawned = (Transform)UnityEngine.Object.Instantiate(spawn, nearest_point.transform.position, Quaternion.identity);
+					spawned.parent = transform;
+					((movetowardstargetAndDie)spawned.GetComponent(typeof(movetowardstargetAndDie))).target = transform;
 					nextSpawn = spawnRate + Time.time;
 				}
 			}
@@ -86,9 +83,8 @@ public class map_point_controler : MonoBehaviour
 		else
 		{
 			// Captured sprite is forced on and unrotated each frame.
-			OTSprite oTSprite = (OTSprite)btn_captured.GetComponent("OTSprite");
-			OTSprite oTSprite2 = oTSprite;
-			oTSprite2.enabled=true;
+			OTSprite sprite = (OTSprite)btn_captured.GetComponent("OTSprite");
+			sprite.enabled=true;
 			btn_captured.transform.localRotation = Quaternion.identity;
 			if (!btn_captured.active)
 			{

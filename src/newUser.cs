@@ -20,9 +20,8 @@ public class newUser : MonoBehaviour
 		if (PlayerPrefs.GetString("UID") == string.Empty)
 		{
 			// Id is UTC time to the minute plus a random five-digit number.
-			string str = DateTime.UtcNow.ToString("yyyyMMMMddHHmm") + "_";
-			string value = str + UnityEngine.Random.Range(10000, 99999);
-			PlayerPrefs.SetString("UID", value);
+			string uid = DateTime.UtcNow.ToString("yyyyMMMMddHHmm") + "_" + UnityEngine.Random.Range(10000, 99999);
+			PlayerPrefs.SetString("UID", uid);
 		}
 	}
 
@@ -37,28 +36,28 @@ public class newUser : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		float num = 1f;
+		float scale = 1f;
 		if (!Screen.fullScreen)
 		{
 			// Windowed layout scales to a 1024 px wide reference; fullscreen uses scale 1.
-			num = (float)Screen.width / 1024f;
+			scale = Screen.width / 1024f;
 		}
 		if (!register)
 		{
 			return;
 		}
-		GUI.Box(new Rect(Screen.width / 2 - 320f * num, 200f * num, 640f * num, 450f * num), "Create Profile");
-		GUI.Label(new Rect(Screen.width / 2 - 30f * num, 300f * num, (float)(Screen.width - Screen.width / 2) * num, (float)(Screen.height - Screen.height / 2) * num), "Enter User Name");
-		textFieldString = GUI.TextField(new Rect(Screen.width / 2 - 250f * num, 350f * num, 500f * num, 50f * num), textFieldString);
+		GUI.Box(new Rect(Screen.width / 2 - 320f * scale, 200f * scale, 640f * scale, 450f * scale), "Create Profile");
+		GUI.Label(new Rect(Screen.width / 2 - 30f * scale, 300f * scale, (Screen.width - Screen.width / 2) * scale, (Screen.height - Screen.height / 2) * scale), "Enter User Name");
+		textFieldString = GUI.TextField(new Rect(Screen.width / 2 - 250f * scale, 350f * scale, 500f * scale, 50f * scale), textFieldString);
 		// An empty name is not accepted.
-		if (GUI.Button(new Rect(Screen.width / 2 - 200f * num, 450f * num, 150f * num, 90f * num), "Submit") && textFieldString != string.Empty)
+		if (GUI.Button(new Rect(Screen.width / 2 - 200f * scale, 450f * scale, 150f * scale, 90f * scale), "Submit") && textFieldString != string.Empty)
 		{
 			PlayerPrefs.SetString("USER", textFieldString);
 			register = false;
 
 			levelselectmenu.SetActive(true);
 		}
-		if (GUI.Button(new Rect(Screen.width / 2 + 50f * num, 450f * num, 150f * num, 90f * num), "Login With Facebook"))
+		if (GUI.Button(new Rect(Screen.width / 2 + 50f * scale, 450f * scale, 150f * scale, 90f * scale), "Login With Facebook"))
 		{
 		}
 	}

@@ -25,19 +25,19 @@ public GUIStyle formStyle;
 	}
 
 	public virtual void OnGUI() {
-		float x2 = 1;
+		float scale = 1;
 
 		if (!Screen.fullScreen) {
 			// Windowed mode scales the layout from a 1024-pixel-wide design; 512 pixels wide gives
-			// x2 = 0.5.
-			x2 = (Screen.width / 1024f);
+			// scale = 0.5.
+			scale = (Screen.width / 1024f);
 		}
 
 
-		textFieldString = GUI.TextField(new Rect(Screen.width / 2 - (250 * x2), (300 * x2), (500 * x2), (50 * x2)), textFieldString, formStyle);
+		textFieldString = GUI.TextField(new Rect(Screen.width / 2 - (250 * scale), (300 * scale), (500 * scale), (50 * scale)), textFieldString, formStyle);
 		// The name is saved only when the text is non-empty, so an empty entry keeps the form
 		// open.
-		if ((GUI.Button(new Rect((Screen.width / 2) - (150 * x2), (390 * x2), (300 * x2), (150 * x2)), string.Empty, formStyle)) && textFieldString != string.Empty) {
+		if ((GUI.Button(new Rect((Screen.width / 2) - (150 * scale), (390 * scale), (300 * scale), (150 * scale)), string.Empty, formStyle)) && textFieldString != string.Empty) {
 			PlayerPrefs.SetString("USER", textFieldString);
 			gameObject.SetActive(false);
 		}
