@@ -81,7 +81,7 @@ public class OT_button : MonoBehaviour {
 
 				// Only the first hit within 2000 units counts, so a collider in front hides this
 				// button.
-				return (Physics.Raycast(ray, out hit, 2000f) && hit.collider.gameObject==gameObject) ? true : false;
+				return Physics.Raycast(ray, out hit, 2000f) && hit.collider.gameObject==gameObject;
 			
 	}
 }

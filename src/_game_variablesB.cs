@@ -169,13 +169,13 @@ public class _game_variablesB : MonoBehaviour {
 			tmpA = int.Parse(inventory_amount[key]+"");
 			// Resale value is 80% of price, floored per item type, for example 20 warriors at 100
 			// gives 1600.
-			tmpL = (int) Mathf.Floor(((float) 0.8f) * int.Parse(inventory_price[key]+"") * (float)tmpA);
+			tmpL = (int) Mathf.Floor(0.8f * int.Parse(inventory_price[key]+"") * tmpA);
 			goldvalue+=tmpL;
 			total_items+=tmpA;
 			capacity_used += tmpC*tmpA;
 		}
 		
-		total_time_played += (float) Time.deltaTime;
+		total_time_played += Time.deltaTime;
 
 		
 	}
@@ -195,12 +195,12 @@ public class _game_variablesB : MonoBehaviour {
     	// newGame values.
     	crystals = PlayerPrefs.GetInt("CRYSTALS");        
         
-        total_time_played = (float) PlayerPrefs.GetFloat("TOTALTIME");
+        total_time_played = PlayerPrefs.GetFloat("TOTALTIME");
     }
     
     public static void savePrefs(){
     	PlayerPrefs.SetInt("CRYSTALS", crystals);
-    	PlayerPrefs.SetFloat("TOTALTIME", (float) total_time_played);
+    	PlayerPrefs.SetFloat("TOTALTIME", total_time_played);
     }
     	
 	public virtual void Main() {

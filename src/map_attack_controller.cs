@@ -40,7 +40,7 @@ public class map_attack_controller : MonoBehaviour
 			_game_variablesB.battlelevel = true;
 			mapGO.SetActive(false);
 			// Loot counts start at zero for every kind of unit or item.
-			Hashtable inventory_loot = new Hashtable
+			_game_variablesB.inventory_loot = new Hashtable
 			{
 				{
 					"hero",
@@ -79,7 +79,6 @@ public class map_attack_controller : MonoBehaviour
 					0
 				}
 			};
-			_game_variablesB.inventory_loot = new Hashtable(inventory_loot);
 			_game_variablesB.loot_gold = 0;
 			_game_variablesB.loot_crystal = 0;
 			// State must be set before the load, since this scene goes away.

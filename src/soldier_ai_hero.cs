@@ -29,11 +29,11 @@ public class soldier_ai_hero : UnityEngine.MonoBehaviour
 			attackTag = "hostile";
 		}
 		bool temp_attackstate = false;
-		attackTarget = (UnityEngine.GameObject)FindClosestEnemy();
-		float temp_distance_above_me = UnityEngine.Vector3.Distance(movetarget.position, this.transform.position);
+		attackTarget = FindClosestEnemy();
+		float distance_movetarget = UnityEngine.Vector3.Distance(movetarget.position, this.transform.position);
 		// The unit only retargets once it is within 5 units of its move marker, so a walk already
 		// under way is finished before a new order is given.
-		if (temp_distance_above_me < 5) {
+		if (distance_movetarget < 5) {
 			if (attackTarget) {
 				attackTargethealth = (health)attackTarget.GetComponent(typeof(health));
 			} else {
@@ -86,14 +86,12 @@ public class soldier_ai_hero : UnityEngine.MonoBehaviour
 	}
 	public virtual UnityEngine.GameObject FindClosestEnemy()
 	{
-		UnityEngine.GameObject[] gos = null;
-		gos = UnityEngine.GameObject.FindGameObjectsWithTag(attackTag);
+		UnityEngine.GameObject[] gos = UnityEngine.GameObject.FindGameObjectsWithTag(attackTag);
 		UnityEngine.GameObject closest = null;
 		float distance = float.PositiveInfinity;
 		UnityEngine.Vector3 position = this.transform.position;
-		UnityEngine.GameObject[] gos_list = gos;
-		for (int index = 0; index < gos_list.Length; index++) {
-			UnityEngine.GameObject go = gos_list[index];
+		for (int index = 0; index < gos.Length; index++) {
+			UnityEngine.GameObject go = gos[index];
 			UnityEngine.Vector3 diff = (go.transform.position - position);
 			float curDistance = diff.sqrMagnitude;
 			if (curDistance < distance) {
@@ -106,7 +104,6 @@ public class soldier_ai_hero : UnityEngine.MonoBehaviour
 	public virtual UnityEngine.Vector3 raycastTarget()
 	{
 		UnityEngine.RaycastHit hit;
-		hit = default(UnityEngine.RaycastHit);
 		UnityEngine.Vector3 result = default(UnityEngine.Vector3);
 		attackPoint = false;
 		// If the line hits nothing, attackPoint is false and the returned point is the zero

@@ -16,17 +16,17 @@ public class soldier_ai_infiltrator : UnityEngine.MonoBehaviour
 	}
 	public virtual void  Update()
 	{
-		attackTarget = (UnityEngine.GameObject)FindClosestEnemy();
+		attackTarget = FindClosestEnemy();
 		if (attackTarget) {
 			attackTargethealth = (health)attackTarget.GetComponent(typeof(health));
 		} else {
 			movetarget.position = this.transform.position;
 		}
 		if (attackTarget) {
-			float temp_attackrange = UnityEngine.Vector3.Distance(attackTarget.transform.position, this.transform.position);
+			float distance_attackTarget = UnityEngine.Vector3.Distance(attackTarget.transform.position, this.transform.position);
 			// Range is measured to the target's centre, so large targets need the unit to come
 			// close to that point.
-			if (temp_attackrange > attackrange) {
+			if (distance_attackTarget > attackrange) {
 				movetarget.position = attackTarget.transform.position;
 			} else {
 				movetarget.position = this.transform.position;
@@ -46,14 +46,12 @@ public class soldier_ai_infiltrator : UnityEngine.MonoBehaviour
 	}
 	public virtual UnityEngine.GameObject FindClosestEnemy()
 	{
-		UnityEngine.GameObject[] gos = null;
-		gos = UnityEngine.GameObject.FindGameObjectsWithTag(attackTag);
+		UnityEngine.GameObject[] gos = UnityEngine.GameObject.FindGameObjectsWithTag(attackTag);
 		UnityEngine.GameObject closest = null;
 		float distance = float.PositiveInfinity;
 		UnityEngine.Vector3 position = this.transform.position;
-		UnityEngine.GameObject[] gos_list = gos;
-		for (int index = 0; index < gos_list.Length; index++) {
-			UnityEngine.GameObject go = gos_list[index];
+		for (int index = 0; index < gos.Length; index++) {
+			UnityEngine.GameObject go = gos[index];
 			UnityEngine.Vector3 diff = (go.transform.position - position);
 			float curDistance = diff.sqrMagnitude;
 			if (curDistance < distance) {

@@ -39,7 +39,7 @@ public class soldier_ai_infiltratorr : UnityEngine.MonoBehaviour
 			attackTag = "hostile";
 		}
 		bool temp_attackstate = false;
-		attackTarget = (UnityEngine.GameObject)FindClosestEnemy();
+		attackTarget = FindClosestEnemy();
 		if (attackTarget) {
 			attackTargethealth = (health)attackTarget.GetComponent(typeof(health));
 		} else {
@@ -111,14 +111,12 @@ public class soldier_ai_infiltratorr : UnityEngine.MonoBehaviour
 	}
 	public virtual UnityEngine.GameObject FindClosestEnemy()
 	{
-		UnityEngine.GameObject[] gos = null;
-		gos = UnityEngine.GameObject.FindGameObjectsWithTag(attackTag);
+		UnityEngine.GameObject[] gos = UnityEngine.GameObject.FindGameObjectsWithTag(attackTag);
 		UnityEngine.GameObject closest = null;
 		float distance = float.PositiveInfinity;
 		UnityEngine.Vector3 position = this.transform.position;
-		UnityEngine.GameObject[] gos_list = gos;
-		for (int index = 0; index < gos_list.Length; index++) {
-			UnityEngine.GameObject go = gos_list[index];
+		for (int index = 0; index < gos.Length; index++) {
+			UnityEngine.GameObject go = gos[index];
 			UnityEngine.Vector3 diff = (go.transform.position - position);
 			float curDistance = diff.sqrMagnitude;
 			if (curDistance < distance) {
@@ -131,7 +129,6 @@ public class soldier_ai_infiltratorr : UnityEngine.MonoBehaviour
 	public virtual UnityEngine.Vector3 raycastTarget()
 	{
 		UnityEngine.RaycastHit hit;
-		hit = default(UnityEngine.RaycastHit);
 		UnityEngine.Vector3 result = default(UnityEngine.Vector3);
 		attackPoint = false;
 		if (UnityEngine.Physics.Linecast(this.transform.position, attackTarget.transform.position, out hit)) {

@@ -18,14 +18,14 @@ public class turret_ai : UnityEngine.MonoBehaviour
 		// While the shot effect is visible the current target is kept, so the beam does not jump
 		// to another enemy in the middle of a shot.
 		if (!attackEffect.active) {
-			attackTarget = (UnityEngine.GameObject)FindClosestEnemy();
+			attackTarget = FindClosestEnemy();
 		}
 		if (attackTarget) {
 			attackTargethealth = (health)attackTarget.GetComponent(typeof(health));
 		}
 		if (attackTarget) {
-			float temp_attackrange = UnityEngine.Vector3.Distance(attackTarget.transform.position, this.transform.position);
-			if (temp_attackrange <= attackrange) {
+			float distance_attackTarget = UnityEngine.Vector3.Distance(attackTarget.transform.position, this.transform.position);
+			if (distance_attackTarget <= attackrange) {
 				// Face the Target
 				UnityEngine.Vector3 direction = attackTarget.transform.position - this.transform.position;
 				float lookAngle = UnityEngine.Mathf.DeltaAngle(this.transform.rotation.eulerAngles.y, UnityEngine.Quaternion.LookRotation(direction).eulerAngles.y);
@@ -35,9 +35,8 @@ public class turret_ai : UnityEngine.MonoBehaviour
 					if (attackEffect.active) {
 						// The beam length follows distance: a target 30 units away gives a z scale
 						// of 10.
-						float tempshot_values = temp_attackrange / 3;
 						UnityEngine.Vector3 tempvector = attackEffect.transform.localScale;
-						tempvector.z = tempshot_values;
+						tempvector.z = distance_attackTarget / 3;
 						attackEffect.transform.localScale = tempvector;
 					}
 					// Attack the Target
@@ -63,8 +62,7 @@ public class turret_ai : UnityEngine.MonoBehaviour
 	// Get Near Target Value
 	public virtual UnityEngine.GameObject FindClosestEnemy()
 	{
-		UnityEngine.GameObject[] temp_detectd_enemies = null;
-		temp_detectd_enemies = detected_enemies.DetectedEnemies;
+		UnityEngine.GameObject[] temp_detectd_enemies = detected_enemies.DetectedEnemies;
 		UnityEngine.GameObject closest = null;
 		float distance = float.PositiveInfinity;
 		UnityEngine.Vector3 position = this.transform.position;
