@@ -178,7 +178,7 @@ public static class Scenes
 		GameObject map = Tagged(Obj("Campaign Map"), "campaignMap");
 		_game_generation generation = map.AddComponent<_game_generation>();
 		generation.n = 17;
-		generation.mapPoints = new Transform[17];
+		generation.mapPoints = new Transform[generation.n];
 		generation.labelBoss = Player.Prefab(Tagged(Text("BOSS", null, 0, 3, "BOSS"), "labels")).transform;
 		generation.labelChest = Player.Prefab(Tagged(Text("CHEST", null, 0, 3, "CHEST"), "labels")).transform;
 		map.AddComponent<clickDragMainMenu>();

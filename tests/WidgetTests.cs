@@ -239,7 +239,7 @@ public class WidgetTests : GameTest
 		Transform crate = Make("crate", go => { go.AddComponent<BoxCollider>(); go.AddComponent<clickDrag>(); }, 1, 1).transform;
 		Player.Press(Player.ScreenOf(crate.gameObject));
 		Player.Move(Player.ScreenOf(crate.gameObject) + new Vector2(30, 0));
-		Assert.Equal(1 + 30 * 10 / 768f, crate.position.x, 3);
+		Assert.Equal(1 + 30 * 10f / Screen.height, crate.position.x, 3);
 		Assert.Equal(30 * 0.1f, map.position.x, 3);
 		Player.Move(new Vector2(1000, 384));
 		Player.Release(new Vector2(1000, 384));
